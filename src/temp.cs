@@ -3,7 +3,147 @@
 using System;
 using System.ComponentModel;
 using System.Data.Linq.Mapping;
-using DbLinq.Data.Linq;
+using System.Data.Linq;
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="main.Category")]
+public class Category : INotifyPropertyChanging, INotifyPropertyChanged
+{
+	
+	private int _id;
+
+	private int _userID;
+
+	private EntityRef<User> _user = default(EntityRef<User>);
+
+	private EntitySet<Expense> _expense;
+
+	private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs("");
+
+	public Category()
+	{
+		this._expense = new EntitySet<Expense>(new Action<Expense>(this.Expense_Attach), new Action<Expense>(this.Expense_Detach));
+	}
+
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_id", Name="ID", DbType="integer", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+	public int ID
+	{
+		get
+		{
+			return this._id;
+		}
+		set
+		{
+			if ((this._id != value))
+			{
+				this.SendPropertyChanging();
+				this._id = value;
+				this.SendPropertyChanged("ID");
+			}
+		}
+	}
+
+	[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_userID", Name="UserID", DbType="integer", AutoSync=AutoSync.Never, CanBeNull=false)]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	public int UserID
+	{
+		get
+		{
+			return this._userID;
+		}
+		set
+		{
+			if ((this._userID != value))
+			{
+				if (this._user.HasLoadedOrAssignedValue)
+				{
+					throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+				}
+				this.SendPropertyChanging();
+				this._userID = value;
+				this.SendPropertyChanged("UserID");
+			}
+		}
+	}
+
+	[global::System.Data.Linq.Mapping.AssociationAttribute(Storage="_user", OtherKey="ID", ThisKey="UserID", Name="fk_Category_0", IsForeignKey=true)]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	public User User
+	{
+		get
+		{
+			return this._user.Entity;
+		}
+		set
+		{
+			User previousValue = this._user.Entity;
+			if ((previousValue != value))
+			{
+				if ((previousValue != null))
+				{
+					this._user.Entity = null;
+					previousValue.Category.Remove(this);
+				}
+				this._user.Entity = value;
+				if ((value != null))
+				{
+					value.Category.Add(this);
+					this._userID = value.ID;
+				}
+				else
+				{
+					this._userID = default(int);
+				}
+			}
+		}
+	}
+
+	[global::System.Data.Linq.Mapping.AssociationAttribute(Storage="_expense", OtherKey="CategoryID", ThisKey="ID", Name="fk_Expense_1")]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	public EntitySet<Expense> Expense
+	{
+		get
+		{
+			return this._expense;
+		}
+		set
+		{
+			this._expense = value;
+		}
+	}
+
+	public event PropertyChangingEventHandler PropertyChanging;
+
+	public event PropertyChangedEventHandler PropertyChanged;
+
+	protected virtual void SendPropertyChanging()
+	{
+		if ((this.PropertyChanging != null))
+		{
+			this.PropertyChanging(this, emptyChangingEventArgs);
+		}
+	}
+
+	protected virtual void SendPropertyChanged(String propertyName)
+	{
+		if ((this.PropertyChanged != null))
+		{
+			this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+	}
+
+	private void Expense_Attach(Expense entity)
+	{
+		this.SendPropertyChanging();
+		entity.Category = this;
+	}
+
+	private void Expense_Detach(Expense entity)
+	{
+		this.SendPropertyChanging();
+		entity.Category = null;
+	}
+}
 
 [global::System.Data.Linq.Mapping.TableAttribute(Name="main.Expense")]
 public class Expense : INotifyPropertyChanging, INotifyPropertyChanged
