@@ -1,0 +1,5 @@
+CREATE TABLE Task (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Title TEXT,
+    Description TEXT
+);
