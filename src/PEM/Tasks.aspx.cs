@@ -42,6 +42,10 @@ namespace PEM
 
         protected void ButtonSaveClick(object sender, EventArgs e)
         {
+            if (!IsValid)
+            {
+                return;
+            }
             MultiViewTask.ActiveViewIndex = 0;
             AddNewTask();
             ClearValues();
@@ -96,8 +100,11 @@ namespace PEM
             int intTaskId = Convert.ToInt32(taskId);
             var task = PersonalExpenseDB.Tasks.Where(p => p.ID == intTaskId).SingleOrDefault();
 
-            PersonalExpenseDB.DeleteObject(task);
-            PersonalExpenseDB.SaveChanges();
+            if (task != null)
+            {
+                PersonalExpenseDB.DeleteObject(task);
+                PersonalExpenseDB.SaveChanges();
+            }
         }
 
         protected void OnEditTask(object sender, CommandEventArgs e)
