@@ -38,6 +38,7 @@ namespace PEM
         protected void Button1Click(object sender, EventArgs e)
         {
             MultiViewTask.ActiveViewIndex = 0;
+            EditTaskId = 0;
         }
 
         protected void ButtonSaveClick(object sender, EventArgs e)

@@ -143,12 +143,17 @@ namespace PEM.Tests
         [Fact]
         public void CancelReturnsToTheListAndStoresNothing()
         {
-            string title = Unique();
+            string title = Unique(), kept = Unique();
+            Insert(kept, kept);
             Open();
             Click("ButtonAddNewTask");
 
             Assert.Contains("ButtonAddNewTask", Click("ButtonCancel", title, title));
             Assert.DoesNotContain(title, Open());
+            ClickRow(kept, "LinkButtonEdit");
+            Click("ButtonCancel");
+            Click("ButtonAddNewTask");
+            Assert.Contains("<h3>" + kept + "</h3>", Click("ButtonSave", title, title));
         }
 
         [Fact]
