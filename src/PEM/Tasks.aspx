@@ -26,7 +26,7 @@
                 <asp:TextBox ID="TextBoxDescription" runat="server" TextMode="MultiLine" />
                 <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TextBoxDescription" ErrorMessage="Description is required" />
             </p>
-            <asp:Button ID="ButtonCancel" runat="server" Text="Cancel" OnClick="Button1Click" CausesValidation="false" />
+            <asp:Button ID="ButtonCancel" runat="server" Text="Cancel" OnClick="ButtonCancelClick" CausesValidation="false" />
             <asp:Button ID="ButtonSave" runat="server" Text="Save" OnClick="ButtonSaveClick" />
         </asp:View>
     </asp:MultiView>

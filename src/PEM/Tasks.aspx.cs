@@ -35,7 +35,7 @@ namespace PEM
             RepeaterTasks.DataBind();
         }
 
-        protected void Button1Click(object sender, EventArgs e)
+        protected void ButtonCancelClick(object sender, EventArgs e)
         {
             MultiViewTask.ActiveViewIndex = 0;
             EditTaskId = 0;
