@@ -97,9 +97,8 @@ namespace PEM
         private static void DeleteTask(CommandEventArgs e) {
             var PersonalExpenseDB = new PersonalExpenseDBEntities();
 
-            var taskId = e.CommandArgument;
-            int intTaskId = Convert.ToInt32(taskId);
-            var task = PersonalExpenseDB.Tasks.Where(p => p.ID == intTaskId).SingleOrDefault();
+            int taskId = Convert.ToInt32(e.CommandArgument);
+            var task = PersonalExpenseDB.Tasks.Where(p => p.ID == taskId).SingleOrDefault();
 
             if (task != null)
             {
@@ -116,16 +115,15 @@ namespace PEM
 
         private void PopulateEditingTask(CommandEventArgs e)
         {
-            var taskId = e.CommandArgument;
-            int intTaskId = Convert.ToInt32(taskId);
+            int taskId = Convert.ToInt32(e.CommandArgument);
             var PersonalExpenseDB = new PersonalExpenseDBEntities();
-            var task = PersonalExpenseDB.Tasks.Where(p => p.ID == intTaskId).SingleOrDefault();
+            var task = PersonalExpenseDB.Tasks.Where(p => p.ID == taskId).SingleOrDefault();
             if (task != null)
             {
                 TextBoxTitle.Text = task.Title;
                 TextBoxDescription.Text = task.Description;
             }
-            EditTaskId = intTaskId;
+            EditTaskId = taskId;
         }
 
         protected void OnAddNewTask(object sender, CommandEventArgs e)
